@@ -5,7 +5,7 @@ using System.IO;
 using UnityEngine;
 
 namespace RandomHorn {
-    [BepInPlugin("com.yourdomain.randomhorn", "Random Horn", "1.0.0")]
+    [BepInPlugin(PluginInfo.PLUGIN_GUID, PluginInfo.PLUGIN_NAME, PluginInfo.PLUGIN_VERSION)]
     public class Plugin : BaseUnityPlugin {
         public static AudioClip RegularClip, FarClip;
         public static System.Random Rand;
@@ -21,8 +21,9 @@ namespace RandomHorn {
             // same pair for that level.
             Rand = new System.Random(seed);
             string[] files = Directory.GetFiles(path, "*.mp3");
+            Array.Sort(files, StringComparer.OrdinalIgnoreCase);
             if (files.Length < 2) return;
-            // Files pair up as consecutive entries: an even index is the near clip and the next is
+            // Files pair up in name order: an even index is the near clip and the next is
             // the far clip. With 5 files, Next(2) gives 0 or 1, so index is 0 or 2; the odd last
             // file is never chosen.
             int index = Rand.Next(files.Length / 2) * 2;
