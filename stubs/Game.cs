@@ -1,0 +1,22 @@
+// Stand-in for the game's classes: empty bodies; the patches are what runs.
+using UnityEngine;
+
+public class StartOfRound : MonoBehaviour {
+    public void Start() { }
+}
+
+public class RoundManager : MonoBehaviour {
+    public void GenerateNewLevelClientRpc(int randomSeed) { }
+}
+
+public class Item : Object { }
+
+public class GrabbableObject : MonoBehaviour {
+    public Item itemProperties;
+
+    public virtual void Update() { }
+}
+
+public class NoisemakerProp : GrabbableObject {
+    public AudioClip[] noiseSFX = new AudioClip[1], noiseSFXFar = new AudioClip[1];
+}
