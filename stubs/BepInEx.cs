@@ -8,7 +8,7 @@ namespace BepInEx {
     }
 
     public abstract class BaseUnityPlugin : UnityEngine.MonoBehaviour {
-        protected Logging.ManualLogSource Logger => new Logging.ManualLogSource(GetType().GetCustomAttribute<BepInPlugin>().Name);
+        protected Logging.ManualLogSource Logger => field ??= Logging.Logger.CreateLogSource(GetType().GetCustomAttribute<BepInPlugin>().Name);
     }
 
     public static class Paths {
