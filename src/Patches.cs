@@ -38,8 +38,7 @@ namespace RandomHorn {
 
             AudioClip clip = DownloadHandlerAudioClip.GetContent(request);
 
-            // A request can succeed yet yield a clip whose data is not loaded; returning null here
-            // leaves the horn with a null clip.
+            // A request can succeed yet yield a clip whose data is not loaded.
             if (clip == null || clip.loadState != AudioDataLoadState.Loaded) {
                 Logger.LogError("Failed to load audio clip: " + filepath);
                 return null;
@@ -56,7 +55,7 @@ namespace RandomHorn {
             // current pair, including airhorns spawned after a reload.
             if (__instance.itemProperties.name == "Airhorn") {
                 NoisemakerProp prop = __instance.GetComponent<NoisemakerProp>();
-                if (prop != null) {
+                if (prop != null && Plugin.RegularClip != null && Plugin.FarClip != null) {
                     prop.noiseSFX[0] = Plugin.RegularClip;
                     prop.noiseSFXFar[0] = Plugin.FarClip;
                 }

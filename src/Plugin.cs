@@ -20,6 +20,7 @@ namespace RandomHorn {
             // Reseeding with the level seed makes every client holding the same files pick the
             // same pair for that level.
             Rand = new System.Random(seed);
+            if (!Directory.Exists(path)) return;
             string[] files = Directory.GetFiles(path, "*.mp3");
             Array.Sort(files, StringComparer.OrdinalIgnoreCase);
             if (files.Length < 2) return;

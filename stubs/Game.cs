@@ -1,11 +1,11 @@
-// Stand-in for the game's classes: empty bodies; the patches are what runs.
+// Stand-in for the game's classes: empty bodies.
 using UnityEngine;
 
-public class StartOfRound : MonoBehaviour {
+public class StartOfRound {
     public void Start() { }
 }
 
-public class RoundManager : MonoBehaviour {
+public class RoundManager {
     public void GenerateNewLevelClientRpc(int randomSeed) { }
 }
 

@@ -8,11 +8,9 @@ namespace UnityEngine {
         public string name;
     }
 
-    public class Component : Object {
+    public class MonoBehaviour : Object {
         public T GetComponent<T>() => this is T component ? component : default;
     }
-
-    public class MonoBehaviour : Component { }
 
     public enum AudioDataLoadState { Failed, Loaded }
 

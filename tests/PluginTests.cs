@@ -59,6 +59,7 @@ public class PluginTests {
         string folder = Directory.CreateTempSubdirectory().FullName;
         File.Copy("horn.mp3", Path.Combine(folder, "x.mp3"));
         Plugin.RegularClip = null;
+        Plugin.LoadRandomAudioClip(folder + "x", 1);
         Plugin.LoadRandomAudioClip(folder, 1);
         Assert.Null(Plugin.RegularClip);
         File.WriteAllText(Path.Combine(folder, "w.mp3"), "not a sound");
