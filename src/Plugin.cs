@@ -13,7 +13,7 @@ namespace RandomHorn {
         void Awake() {            
             Rand = new System.Random(0); 
             Harmony.CreateAndPatchAll(typeof(Patches));
-            Logger.LogInfo($"Random Horn Plugin loaded");
+            Logger.LogInfo("Random Horn Plugin loaded");
         }
 
         public static void LoadRandomAudioClip(string path, int seed) {
